@@ -11,7 +11,7 @@ namespace ST.StateManagement.Installer
             IntPtr ex = IntPtr.Zero;
             // Resolves the virtual slot on this object's native class, so a native override runs
             // instead of this exact method.
-            IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(this.Pointer, NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), this.Pointer, (void**)null, ref ex);
+            IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(this.Pointer, NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), this.Pointer, null, ref ex);
             Il2CppException.RaiseExceptionIfNecessary(ex);
         }
 
@@ -21,7 +21,7 @@ namespace ST.StateManagement.Installer
         public unsafe TriggerMessageInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<TriggerMessageInstaller>.NativeClassPtr))
         {
             IntPtr ex = IntPtr.Zero;
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, this.Pointer, (void**)null, ref ex);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, this.Pointer, null, ref ex);
             Il2CppException.RaiseExceptionIfNecessary(ex);
         }
 
